@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class arrowcamm : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		transform.localEulerAngles += new Vector3 (0, 0, 10);
+		
+	}
+}
