@@ -207,6 +207,9 @@ public class homescript : MonoBehaviour {
 				else if (Application.loadedLevel ==36) {
 					slevel=34;
 				}
+				else if (Application.loadedLevel ==37) {
+					slevel=35;
+				}
 				if (slevel > PlayerPrefs.GetInt("level")) {
 					// saving the last level
 					

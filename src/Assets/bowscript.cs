@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections;
+
+public class bowscript : MonoBehaviour {
+	public static bool down;//bow drawn
+	public static bool ht;//arrow landed: none on the bow till the next one
+	public GameObject arrow;//arrow prefab
+	
+	// Update is called once per frame
+	void Update () {
+		// input only while no panel holds the game and the arrow is on the bow
+		if (homescript.pauseb==false&&ht==false&&arrowscript.shoott==false) {
+			if (Input.GetMouseButtonDown(0)) {
+				down=true;
+			}
+			if (Input.GetMouseButtonUp(0)&&down) {
+				scoringscript.isscore=true;
+				arrowscript.shoott=true;
+				arrowscript.rotate=true;
+			}
+		}
+		if (arrowscript.stoper) {
+			// the arrow struck the target
+			arrowscript.stoper=false;
+			down=false;
+			ht=true;
+			targ.tarcam=true;
+			StartCoroutine (next());
+		}
+	}
+	IEnumerator next()
+	{
+		yield return new WaitForSeconds(1.5f);
+		Instantiate(arrow,transform.position,Quaternion.identity);
+		targ.hitt=true;
+		targ.tarcam=false;
+	}
+}
