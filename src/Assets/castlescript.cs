@@ -38,10 +38,10 @@ public class castlescript : MonoBehaviour {
 			
 			targ.tarcam=true;
 
-			StartCoroutine (abc());
+			StartCoroutine (next());
 		}
 	}
-	IEnumerator abc()
+	IEnumerator next()
 	{
 		
 		yield return new WaitForSeconds(1.5f);
