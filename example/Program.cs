@@ -95,7 +95,7 @@ public static class Game {
 		if (images.Any()) seen.Add(string.Join(" ", images));
 		var locks = Find<levellock>()?.locks;
 		if (locks != null) seen.Add("levels 1 to " + (1 + locks.Count(l => !l.activeSelf)) + " open");
-		if (Application.loadedLevelName.StartsWith("canyon")) seen.Add("score " + scoringscript.score + " of " + scoringscript.targets + ", arrows left " + scoringscript.arrws);
+		if (Application.loadedLevelName.StartsWith("canyon")) seen.Add("score " + scoringscript.score + " of " + scoringscript.targets + ", arrows left " + scoringscript.arrows);
 		if (AudioListener.pause) seen.Add("sound off");
 		Console.WriteLine(string.Join(" | ", seen));
 	}

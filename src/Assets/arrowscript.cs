@@ -1,9 +1,9 @@
 using UnityEngine;
 
 public class arrowscript : MonoBehaviour {
-	public static bool shoott;//in flight
+	public static bool shooting;//in flight
 	public static bool rotate;//spins while flying
-	public static bool stoper;//struck the target
+	public static bool stopper;//struck the target
 	public static float shotz;//this shot's wind
 	Vector3 press;//where the press began
 	Vector3 aim=Vector3.forward;
@@ -11,7 +11,7 @@ public class arrowscript : MonoBehaviour {
 	void Start () {
 		// a new arrow on the bow
 		bowscript.ht=false;
-		shoott=false;
+		shooting=false;
 		rotate=false;
 		// wind: none on easy, up to twice as strong on hard as on medium
 		int hard=PlayerPrefs.GetInt("hard");
@@ -23,12 +23,12 @@ public class arrowscript : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)) {
 			press=Input.mousePosition;
 		}
-		if (bowscript.down&&shoott==false) {
+		if (bowscript.down&&shooting==false) {
 			// aims away from the drag, as a pulled bowstring
 			Vector3 drag=Input.mousePosition-press;
 			aim=new Vector3(drag.x*-0.002f,drag.y*-0.002f,1);
 		}
-		if (shoott) {
+		if (shooting) {
 			transform.position+=(aim*30+new Vector3(shotz,0,0))*Time.deltaTime;
 			if (rotate) {
 				transform.localEulerAngles+=new Vector3(0,0,10);

@@ -9,19 +9,19 @@ public class bowscript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// input only while no panel holds the game and the arrow is on the bow
-		if (homescript.pauseb==false&&ht==false&&arrowscript.shoott==false) {
+		if (homescript.pauseb==false&&ht==false&&arrowscript.shooting==false) {
 			if (Input.GetMouseButtonDown(0)) {
 				down=true;
 			}
 			if (Input.GetMouseButtonUp(0)&&down) {
 				scoringscript.isscore=true;
-				arrowscript.shoott=true;
+				arrowscript.shooting=true;
 				arrowscript.rotate=true;
 			}
 		}
-		if (arrowscript.stoper) {
+		if (arrowscript.stopper) {
 			// the arrow struck the target
-			arrowscript.stoper=false;
+			arrowscript.stopper=false;
 			down=false;
 			ht=true;
 			targ.tarcam=true;

@@ -23,16 +23,16 @@ public class castlescript : MonoBehaviour {
 			
 			Destroy(other.gameObject,1);
 			miss.GetComponent<Animator>().SetTrigger("miss");
-			scoringscript.arrws--;
+			scoringscript.arrows--;
 			bowscript.down=false;
 			hitt.Play();
 			laugh.Play();
 			partics.SetActive(false);
-			arrowscript.shoott=false;
+			arrowscript.shooting=false;
 			other.gameObject.rigidbody.isKinematic=true;
 			other.gameObject.GetComponent<arrowscript>().enabled=false;
 			arrowscript.rotate=false;
-			arrowscript.shoott=false;
+			arrowscript.shooting=false;
 			
 			bowscript.ht=true;
 			

@@ -24,7 +24,7 @@ public class homescript : MonoBehaviour {
 	public Text target;
 	public GameObject modepanel;
 	bool comp;
-	bool faill;
+	bool failed;
 	public int unityint;
 	public int hzint;
 	public static int slevel;
@@ -98,8 +98,8 @@ public class homescript : MonoBehaviour {
 		}
 
 		if (Application.loadedLevelName!= "Home") {
-			if (scoringscript.arrws==0) {
-				faill=true;
+			if (scoringscript.arrows==0) {
+				failed=true;
 				pauseb=true;
 			}
 			if (scoringscript.score>=scoringscript.targets) {
@@ -222,9 +222,9 @@ public class homescript : MonoBehaviour {
 				complete();
 				comp=false;
 			}
-			else if (faill==true) {
+			else if (failed==true) {
 				fail();
-				faill=false;
+				failed=false;
 			}
 				
 				}
@@ -258,7 +258,7 @@ public class homescript : MonoBehaviour {
 		}
 		levelfailed.SetActive(true);
 		pauseb = true;
-		faill = false;
+		failed = false;
 	}
 	public void complete()
 	{

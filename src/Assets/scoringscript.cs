@@ -7,12 +7,12 @@ public class scoringscript : MonoBehaviour {
 	public AudioSource fanfare;
 	public Text shot;
 	public static int score;
-	public static int arrws;
+	public static int arrows;
 	public static int targets;
 	// Use this for initialization
 	void Start () {
 		PlayerPrefs.GetInt("level");
-		arrws = 5;
+		arrows = 5;
 		score = 0;
 		explosion.SetActive(false);
 	}
@@ -33,7 +33,7 @@ public class scoringscript : MonoBehaviour {
 			score+=6;
 			other.gameObject.transform.parent=gameObject.transform.parent;
 			print(arrowscript.shotz+"wind");
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 				}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="fourty"&&isscore==true) {
 
@@ -44,7 +44,7 @@ public class scoringscript : MonoBehaviour {
 			shot.text="+8";
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=8;
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 			print(arrowscript.shotz+"wind");
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
@@ -59,7 +59,7 @@ public class scoringscript : MonoBehaviour {
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=10;
 				Handheld.Vibrate ();
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 			print(arrowscript.shotz+"wind");
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
@@ -72,7 +72,7 @@ public class scoringscript : MonoBehaviour {
 			shot.text="+4";
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=4;
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="ten"&&isscore==true) {
@@ -84,7 +84,7 @@ public class scoringscript : MonoBehaviour {
 			shot.text="+2";
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=2;
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="five"&&isscore==true) {
@@ -98,7 +98,7 @@ public class scoringscript : MonoBehaviour {
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=1;
 			Destroy(other.gameObject,2);
-			arrowscript.stoper=true;
+			arrowscript.stopper=true;
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
 		explosion.SetActive(true);
