@@ -45,9 +45,9 @@ public class GameTests {
 	[Fact]
 	public void Difficulty_sets_the_wind() {
 		Play("click play", "click load1");
-		Assert.Equal(0, arrowscript.shotz);
+		Assert.Equal(0, arrowscript.wind);
 		Play("click homescript.home", "click hard", "click play", "click load1");
-		Assert.InRange(Math.Abs(arrowscript.shotz), 0.0001f, 1.8f);
+		Assert.InRange(Math.Abs(arrowscript.wind), 0.0001f, 1.8f);
 		Shoot(1);
 		Assert.InRange(scoringscript.score, 1, 10);
 	}

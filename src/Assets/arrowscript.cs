@@ -4,18 +4,18 @@ public class arrowscript : MonoBehaviour {
 	public static bool shooting;//in flight
 	public static bool rotate;//spins while flying
 	public static bool stopper;//struck the target
-	public static float shotz;//this shot's wind
+	public static float wind;//this shot's wind
 	Vector3 press;//where the press began
 	Vector3 aim=Vector3.forward;
 	// Use this for initialization
 	void Start () {
 		// a new arrow on the bow
-		bowscript.ht=false;
+		bowscript.hit=false;
 		shooting=false;
 		rotate=false;
 		// wind: none on easy, up to twice as strong on hard as on medium
 		int hard=PlayerPrefs.GetInt("hard");
-		shotz=hard==1 ? 0 : Random.Range(-0.9f,0.9f)*(hard-1);
+		wind=hard==1 ? 0 : Random.Range(-0.9f,0.9f)*(hard-1);
 	}
 	
 	// Update is called once per frame
@@ -29,7 +29,7 @@ public class arrowscript : MonoBehaviour {
 			aim=new Vector3(drag.x*-0.002f,drag.y*-0.002f,1);
 		}
 		if (shooting) {
-			transform.position+=(aim*30+new Vector3(shotz,0,0))*Time.deltaTime;
+			transform.position+=(aim*30+new Vector3(wind,0,0))*Time.deltaTime;
 			if (rotate) {
 				transform.localEulerAngles+=new Vector3(0,0,10);
 			}

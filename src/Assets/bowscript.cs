@@ -3,13 +3,13 @@ using System.Collections;
 
 public class bowscript : MonoBehaviour {
 	public static bool down;//bow drawn
-	public static bool ht;//arrow landed: none on the bow till the next one
+	public static bool hit;//arrow landed: none on the bow till the next one
 	public GameObject arrow;//arrow prefab
 	
 	// Update is called once per frame
 	void Update () {
 		// input only while no panel holds the game and the arrow is on the bow
-		if (homescript.pauseb==false&&ht==false&&arrowscript.shooting==false) {
+		if (homescript.pauseb==false&&hit==false&&arrowscript.shooting==false) {
 			if (Input.GetMouseButtonDown(0)) {
 				down=true;
 			}
@@ -23,7 +23,7 @@ public class bowscript : MonoBehaviour {
 			// the arrow struck the target
 			arrowscript.stopper=false;
 			down=false;
-			ht=true;
+			hit=true;
 			targ.tarcam=true;
 			StartCoroutine (next());
 		}
@@ -32,7 +32,7 @@ public class bowscript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		Instantiate(arrow,transform.position,Quaternion.identity);
-		targ.hitt=true;
+		targ.nextarrow=true;
 		targ.tarcam=false;
 	}
 }

@@ -34,7 +34,7 @@ public class castlescript : MonoBehaviour {
 			arrowscript.rotate=false;
 			arrowscript.shooting=false;
 			
-			bowscript.ht=true;
+			bowscript.hit=true;
 			
 			targ.tarcam=true;
 
@@ -48,7 +48,7 @@ public class castlescript : MonoBehaviour {
 		
 		Instantiate(arrow,bow.transform.position,Quaternion.identity);
 		
-		targ.hitt=true;
+		targ.nextarrow=true;
 		targ.tarcam=false;
 	}
 }

@@ -23,7 +23,7 @@ public class homescript : MonoBehaviour {
 	public GameObject quitpanel;
 	public Text target;
 	public GameObject modepanel;
-	bool comp;
+	bool completed;
 	bool failed;
 	public int unityint;
 	public int hzint;
@@ -103,7 +103,7 @@ public class homescript : MonoBehaviour {
 				pauseb=true;
 			}
 			if (scoringscript.score>=scoringscript.targets) {
-				comp=true;
+				completed=true;
 				if (Application.loadedLevel ==3) {
 					slevel=1;
 				}
@@ -217,10 +217,10 @@ public class homescript : MonoBehaviour {
 				}
 				}
 			
-			if (comp==true) {
+			if (completed==true) {
 				print ("vbfhbv");
 				complete();
-				comp=false;
+				completed=false;
 			}
 			else if (failed==true) {
 				fail();
@@ -270,7 +270,7 @@ public class homescript : MonoBehaviour {
 		}
 		levelcomplete.SetActive(true);
 		pauseb = true;
-		comp = false;
+		completed = false;
 	}
 	public void restart()
 	{

@@ -32,7 +32,7 @@ public class scoringscript : MonoBehaviour {
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=6;
 			other.gameObject.transform.parent=gameObject.transform.parent;
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			arrowscript.stopper=true;
 				}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="fourty"&&isscore==true) {
@@ -45,7 +45,7 @@ public class scoringscript : MonoBehaviour {
 			shot.GetComponent<Animator>().SetTrigger("thit");
 			score+=8;
 			arrowscript.stopper=true;
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="fifty"&&isscore==true) {
@@ -60,14 +60,14 @@ public class scoringscript : MonoBehaviour {
 			score+=10;
 				Handheld.Vibrate ();
 			arrowscript.stopper=true;
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			other.gameObject.transform.parent=gameObject.transform.parent;
 		}
 		else if (other.gameObject.tag=="arrow"&&gameObject.tag=="twenty"&&isscore==true) {
 			Time.timeScale=1;
 			Destroy(other.gameObject,2);
 			isscore=false;
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			print("FOUR");
 			shot.text="+4";
 			shot.GetComponent<Animator>().SetTrigger("thit");
@@ -79,7 +79,7 @@ public class scoringscript : MonoBehaviour {
 			isscore=false;
 			Destroy(other.gameObject,2);
 			Time.timeScale=1;
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			print("TWO");
 			shot.text="+2";
 			shot.GetComponent<Animator>().SetTrigger("thit");
@@ -92,7 +92,7 @@ public class scoringscript : MonoBehaviour {
 			isscore=false;
 			Time.timeScale=1;
 			Destroy(other.gameObject,2);
-			print(arrowscript.shotz+"wind");
+			print(arrowscript.wind+"wind");
 			print("ONE");
 			shot.text="+1";
 			shot.GetComponent<Animator>().SetTrigger("thit");

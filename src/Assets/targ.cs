@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class targ : MonoBehaviour {
 	public static bool tarcam;//show the target view
-	public static bool hitt;//next arrow on the bow
+	public static bool nextarrow;//next arrow on the bow
 	public GameObject targetview;
 	
 	// Update is called once per frame
 	void Update () {
-		if (hitt) {
+		if (nextarrow) {
 			// back to the bow's view
 			tarcam=false;
-			hitt=false;
+			nextarrow=false;
 		}
 		targetview.SetActive(tarcam);
 	}
